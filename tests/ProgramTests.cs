@@ -160,6 +160,24 @@ namespace ObtaVel.Tests
             Assert.Equal(ends, ended);
         }
 
+        [Fact]
+        public void HandSweep_EasesForwardOntoItsTarget()
+        {
+            using (var form = new ScreensaverForm(new Rectangle(0, 0, 804, 804)))
+            {
+                MethodInfo rotation = typeof(ScreensaverForm).GetMethod("computeAnimationRotation", BindingFlags.Instance | BindingFlags.NonPublic);
+                Func<double, double, double, float> rotate = (start, target, ratio) => (float)rotation.Invoke(form, new object[] { start, target, ratio });
+
+                Assert.Equal(0.5, form.easeInOut(0.5), 6);
+                Assert.Equal(0.032, form.easeInOut(0.2), 6);
+                Assert.Equal(0.968, form.easeInOut(0.8), 6);
+                // A target behind the start is reached going forward, a full turn on.
+                Assert.Equal(420f, rotate(300, 60, 1));
+                Assert.Equal(360f, rotate(300, 60, 0.5));
+                Assert.Equal(300f, rotate(300, 420, 0));
+            }
+        }
+
         [DllImport("libX11.so.6")]
         static extern IntPtr XOpenDisplay(IntPtr name);
         [DllImport("libX11.so.6")]
