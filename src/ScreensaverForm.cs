@@ -540,6 +540,12 @@ namespace ObtaVel
             if (fadeBrush != null)
             {
                 g.FillRectangle(fadeBrush, this.ClientRectangle);
+                fadeBrush.Dispose();
+            }
+            if (drawProps != null)
+            {
+                darknessBrush.Dispose();
+                drawProps.Dispose();
             }
 
         }
