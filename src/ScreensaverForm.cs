@@ -241,7 +241,7 @@ namespace ObtaVel
             mouseLocation = e.Location;
         }
 
-        private void ScreensaverForm_KeyPress(object sender, KeyPressEventArgs e)
+        private void ScreensaverForm_KeyDown(object sender, KeyEventArgs e)
         {
             if (previewMode)
                 return;
@@ -586,7 +586,7 @@ namespace ObtaVel
             this.Text = "ScreensaverForm";
             this.Load += new System.EventHandler(this.ScreensaverForm_Load);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.ScreensaverForm_Paint);
-            this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ScreensaverForm_KeyPress);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ScreensaverForm_KeyDown);
             this.MouseClick += new System.Windows.Forms.MouseEventHandler(this.ScreensaverForm_MouseClick);
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.ScreensaverForm_MouseMove);
             this.Resize += new System.EventHandler(this.ScreensaverForm_Resize);
