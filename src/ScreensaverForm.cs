@@ -252,7 +252,6 @@ namespace ObtaVel
         private void ScreensaverForm_Paint(object sender, PaintEventArgs e)
         {
             Graphics g = e.Graphics;
-            Rectangle rect = new Rectangle(0, 0, ClientSize.Width, ClientSize.Height);
 
             DateTime now = GetNow();
             // startingTime is set in InitializeComponent, so the opening starts counting from
