@@ -262,7 +262,7 @@ namespace ObtaVel
             int dayGapCoeff = Math.Max(now.Day / 2, 1);
             // The sweep lasts longer later in the month: day 1 is 800 ms and day 31 is 9800 ms,
             // e.g. day 10 gives 3500 ms and 9500 ms in all.
-            ANIMATION_POSITIONING_DURATION = (float)(500 + 300 * now.Day);
+            ANIMATION_POSITIONING_DURATION = 500 + 300 * now.Day;
             animating = (elapsedMs < ANIMATION_APPEARING_DURATION + ANIMATION_LUMINOVA_DURATION + ANIMATION_POSITIONING_DURATION);
 
             float dayAngle;
@@ -289,7 +289,7 @@ namespace ObtaVel
                 {
                     float posRatio = posTime / ANIMATION_POSITIONING_DURATION;
                     Console.WriteLine("position ratio: " + posRatio);
-                    float targetDayAngle = 360 * (now.Day - 1) / (float)31 * posRatio;
+                    float targetDayAngle = 360 * (now.Day - 1) / 31f * posRatio;
                     dayAngle = computeAnimationRotation(0, targetDayAngle, posRatio);
 
                     // 6° per second with milliseconds included, so 30.5 s gives 183°.
@@ -305,18 +305,18 @@ namespace ObtaVel
                     float startHourAngle = 300.0f;
                     // Hour hand over 12 hours; 15:30 gives 465°, which the rotation treats as
                     // 105°.
-                    float targetHourAngle = 360f * (now.Hour * 3600 * 1000 + now.Minute * 60000 + now.Second * 1000 + now.Millisecond) / (float)(12 * 3600 * 1000);
+                    float targetHourAngle = 360f * (now.Hour * 3600 * 1000 + now.Minute * 60000 + now.Second * 1000 + now.Millisecond) / (12 * 3600 * 1000);
                     hourAngle = computeAnimationRotation(startHourAngle, targetHourAngle, posRatio);
                 }
             }
             else
             {
                 // The date disc has 31 steps of 360 / 31 ≈ 11.61°, with day 1 at 0°.
-                dayAngle = 360 * (now.Day - 1) / (float)31;
+                dayAngle = 360 * (now.Day - 1) / 31f;
                 secondAngle = 360 * (now.Second * 1000 + now.Millisecond) / (float)(60 * 1000);
                 // 6° per minute plus seconds, so 12:45:30 gives 273°.
                 minuteAngle = 360 * (now.Minute * 60000 + now.Second * 1000 + now.Millisecond) / (float)(60 * 60 * 1000);
-                hourAngle = 360f * (now.Hour * 3600 * 1000 + now.Minute * 60000 + now.Second * 1000 + now.Millisecond) / (float)(12 * 3600 * 1000);
+                hourAngle = 360f * (now.Hour * 3600 * 1000 + now.Minute * 60000 + now.Second * 1000 + now.Millisecond) / (12 * 3600 * 1000);
             }
 
             Console.WriteLine(now.Second * 1000 + now.Millisecond);
@@ -351,12 +351,12 @@ namespace ObtaVel
 
             // Time left in the fade-in; the black overlay goes from alpha 255 at 0 ms to 0 at 3000
             // ms, e.g. 127 at 1500 ms.
-            double fadeInDuration = (ANIMATION_APPEARING_DURATION)-elapsedMs;
+            double fadeInDuration = ANIMATION_APPEARING_DURATION - elapsedMs;
             Brush fadeBrush = null;
             if (animating && fadeInDuration >= 0)
             {
                 // animating first black screen
-                double progress = fadeInDuration / (double)ANIMATION_APPEARING_DURATION;
+                double progress = fadeInDuration / ANIMATION_APPEARING_DURATION;
                 fadeBrush = new SolidBrush(Color.FromArgb((int)(255 * progress), 0, 0, 0));
                 // Luminosity 1 makes the glow layers fully transparent, so the plain face shows
                 // under the fading black.
@@ -371,7 +371,7 @@ namespace ObtaVel
                     // it goes from full black to approximately the luminosity we were starting to animte
                     // from if at the beginning we would have been before the day transition (i.e the luminosity
                     // would have been 0)
-                    luminosity = (float)(darknessFade * (1 - luminosity) / (float)ANIMATION_APPEARING_DURATION);
+                    luminosity = (float)(darknessFade * (1 - luminosity) / ANIMATION_APPEARING_DURATION);
                 } // else nothing changes
             }
 
