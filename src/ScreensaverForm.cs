@@ -365,7 +365,7 @@ namespace ObtaVel
             }
             else
             {
-                double darknessFade = 6000 - elapsedMs;
+                double darknessFade = ANIMATION_APPEARING_DURATION + ANIMATION_LUMINOVA_DURATION - elapsedMs;
                 if (animating && darknessFade >= 0)
                 {
                     // it goes from full black to approximately the luminosity we were starting to animte
