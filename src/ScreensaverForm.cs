@@ -323,7 +323,7 @@ namespace ObtaVel
 
             int halfWatchSize = watchSize / 2;
 
-            int half = secondSize / 2;
+            int halfSecondSize = secondSize / 2;
 
 
 
@@ -441,7 +441,7 @@ namespace ObtaVel
             // The seconds hand turns about the sub-dial centre, not the watch centre.
             g.TranslateTransform(secondX, secondY);
             g.RotateTransform(secondAngle);
-            g.TranslateTransform(-half, -half);
+            g.TranslateTransform(-halfSecondSize, -halfSecondSize);
 
             if (drawProps == null)
             { // need to draw luminous version
@@ -460,7 +460,7 @@ namespace ObtaVel
 
             // The small pivot does not rotate and is drawn after the seconds hand so it covers the
             // hand's base.
-            g.TranslateTransform(secondX - half, secondY - half);
+            g.TranslateTransform(secondX - halfSecondSize, secondY - halfSecondSize);
             if (drawProps == null)
             {
                 // need to draw luminous version
